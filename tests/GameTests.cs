@@ -33,8 +33,7 @@ public class GameTests {
     }
 
     static string Show<T>() where T : MonoBehaviour, new() {
-        Text text = Make<Text>();
-        text.gameObject.AddComponent<T>();
+        Text text = Make<T>().gameObject.AddComponent<Text>();
         text.gameObject.SendMessage("Update");
         return text.text;
     }

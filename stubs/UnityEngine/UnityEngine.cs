@@ -56,8 +56,8 @@ namespace UnityEngine {
         public Quaternion rotation;
 
         public void LookAt(Transform target) {
-            double angle = System.Math.Atan2(target.position.x - position.x, target.position.z - position.z);
-            rotation = Quaternion.Euler(new Vector3(0, (float)(angle * 180 / System.Math.PI), 0));
+            float angle = System.MathF.Atan2(target.position.x - position.x, target.position.z - position.z);
+            rotation = Quaternion.Euler(new Vector3(0, angle * 180 / System.MathF.PI, 0));
         }
     }
 
