@@ -35,8 +35,6 @@ public class Tank : MonoBehaviour {
             transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
 
             GameController.selectedTank = this;
-
-            GameController.selectedTank = this;
             Debug.Log("tst");
         } else {
             if (GameController.moved) {
